@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class sideStaticObjects : MonoBehaviour {
+
+	void Start () {
+	
+	}
+	
+	void Update () {
+	
+	}
+}

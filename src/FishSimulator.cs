@@ -226,6 +226,28 @@ public class FishSimulator : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// The water triggers tell the dive and surface rules apart by tag: "WaterTop" is the surface
+	/// layer and "WaterUp" the one above it.
+	/// </summary>
+	private void OnTriggerStay (Collider other)
+	{
+		if (other.tag == "WaterTop") {
+			TestPlayerStateOnWaterTopCollission ();
+		} else if (other.tag == "WaterUp") {
+			TestPlayerStateOnWaterUpCollission ();
+		}
+	}
+
+	private void OnTriggerExit (Collider other)
+	{
+		if (other.tag == "WaterTop") {
+			TestPlayerStateOnWaterTopNotColliding ();
+		} else if (other.tag == "WaterUp") {
+			TestPlayerStateOnWaterUpNotColliding ();
+		}
+	}
+
 	public void ToggleBoost ()
 	{
 		keyPressedBoost = !keyPressedBoost;
@@ -289,8 +311,8 @@ public class FishSimulator : MonoBehaviour
 		if (Input.GetKeyUp (KeyCode.Space)) {
 			keyPressedBoost = false;
 		}
-		// RotateUp and RotateLeft are never reset, so after a key is released the last direction
-		// keeps applying every frame.
+		RotateUp = 0f;
+		RotateLeft = 0f;
 		if (keyPressedW) {
 			RotateUp = 1f;
 		}

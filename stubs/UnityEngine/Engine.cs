@@ -39,7 +39,7 @@ namespace UnityEngine
 				body.Step ();
 			}
 			var behaviours = live.OfType<MonoBehaviour> ().ToList ();
-			foreach (var b in behaviours.Where (Alive).ToList ()) {
+			foreach (var b in behaviours.Where (Alive)) {
 				if (!b.started) {
 					b.started = true;
 					Call (b, "Start");

@@ -5,6 +5,9 @@ public class JustOneHeavyVechileOnScene : MonoBehaviour
 
 	public static bool isHeavyVechileOnScene = false;
 
+	// Set while this vehicle holds the static flag, so that it frees it if it ends first.
+	bool holdsSlot;
+
     void Start()
     {
         // Any later vehicle destroys itself while the static flag is set.
@@ -15,6 +18,7 @@ public class JustOneHeavyVechileOnScene : MonoBehaviour
         else
         {
             isHeavyVechileOnScene = true;
+            holdsSlot = true;
         }
     }
 
@@ -24,6 +28,17 @@ public class JustOneHeavyVechileOnScene : MonoBehaviour
         if (playerBIKEControl.thisPosition.z > transform.position.z)
         {
             Destroy(gameObject, 1);
+            isHeavyVechileOnScene = false;
+            holdsSlot = false;
+        }
+    }
+
+    void OnDestroy()
+    {
+        // The flag is static and outlives the scene, so a vehicle that ends while holding it
+        // (the scene is reloaded or left) frees it.
+        if (holdsSlot)
+        {
             isHeavyVechileOnScene = false;
         }
     }

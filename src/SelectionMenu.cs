@@ -306,7 +306,7 @@ public class SelectionMenu : MonoBehaviour
 		if (selectEnv.GetComponent<LockController> ().id == 2) {
 			snowEffect.GetComponent<Toggle> ().interactable = true;
 		} else {
-			if(!snowEffect.GetComponent<Toggle>().interactable)
+			if(snowEffect.GetComponent<Toggle>().interactable)
 			{
 				PlayerPrefs.SetInt ("SelectedOptionNum", 0);
 				InitOption ();

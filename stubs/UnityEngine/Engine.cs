@@ -122,9 +122,21 @@ namespace UnityEngine
 				}
 				foreach (var c in g.components) {
 					c.destroyed = true;
+					Ended (c);
 				}
 			} else if (o is Component c) {
 				c.gameObject.components.Remove (c);
+				Ended (c);
+			}
+		}
+
+		/// <summary>
+		/// OnDestroy reaches only what has woken.
+		/// </summary>
+		private static void Ended (Component c)
+		{
+			if (c.awoken) {
+				Call (c, "OnDestroy");
 			}
 		}
 	}

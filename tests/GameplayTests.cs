@@ -162,16 +162,15 @@ public class GameplayTests : SceneTest
 		Assert.True (first);
 		Frames (2);
 		Assert.False (first);
+		rock.gameObject.SendMessage ("OnBecameInvisible");
+		Frames (1);
+		Assert.False (rock);
 		Scenes.Add<JustOneHeavyVechileOnScene> ("Truck");
 		Frames (1);
 		UnityEngine.SceneManagement.SceneManager.LoadScene ("Gameplay");
 		var afterReload = Scenes.Add<JustOneHeavyVechileOnScene> ("Bus");
-		rock = Scenes.Add<Destroyer> ("Rock");
 		Frames (1);
 		Assert.True (afterReload);
-		rock.gameObject.SendMessage ("OnBecameInvisible");
-		Frames (1);
-		Assert.False (rock);
 	}
 
 	[Fact]

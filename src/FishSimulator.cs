@@ -129,7 +129,7 @@ public class FishSimulator : MonoBehaviour
 	/// </summary>
 	public void EatPreyFinally (GameObject P)
 	{
-		base.gameObject.SendMessage ("DeathCall", P);
+		gameObject.SendMessage ("DeathCall", P);
 		Debug.Log ("Eat prey Inside");
 		DisableManualAttack ();
 		// A pending manual-attack reset would clear the Attack flag early, cutting the eating
@@ -167,7 +167,7 @@ public class FishSimulator : MonoBehaviour
 	public void DoneAttack ()
 	{
 		AnimationController.SetBool ("Attack", false);
-		Object.Destroy (AttackedPrey);
+		Destroy (AttackedPrey);
 		AttackedPrey = null;
 	}
 
@@ -332,7 +332,7 @@ public class FishSimulator : MonoBehaviour
 		Debug.Log ("Input Vector " + RotateLeft);
 		// The rotation is degrees per frame with no deltaTime, so turn speed depends on frame
 		// rate.
-		base.transform.Rotate (new Vector3 (0f, RotateLeft, RotateUp));
+		transform.Rotate (new Vector3 (0f, RotateLeft, RotateUp));
 		if (keyPressedArrowForward) {
 			CurrentVelocity += Time.deltaTime * SwimAcceleration;
 		} else {
@@ -361,13 +361,13 @@ public class FishSimulator : MonoBehaviour
 		}
 		// Setting velocity directly each frame overrides any force added in the previous physics
 		// step.
-		rigid.velocity = base.transform.right * (CurrentVelocity * BoostCurrentValue);
+		rigid.velocity = transform.right * (CurrentVelocity * BoostCurrentValue);
 		if (keyPressedArrowForward) {
-			rigid.AddForce (base.transform.right * 10000f);
+			rigid.AddForce (transform.right * 10000f);
 		}
 		// Under water, any x tilt beyond one degree is rotated back toward zero in one step.
-		if (CurrentState == FishState.UnderWater && (base.transform.eulerAngles.x < -1f || base.transform.eulerAngles.x > 1f)) {
-			base.transform.Rotate (new Vector3 (base.transform.eulerAngles.x * -1f, 0f, 0f));
+		if (CurrentState == FishState.UnderWater && (transform.eulerAngles.x < -1f || transform.eulerAngles.x > 1f)) {
+			transform.Rotate (new Vector3 (transform.eulerAngles.x * -1f, 0f, 0f));
 		}
 	}
 }

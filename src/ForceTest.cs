@@ -24,7 +24,7 @@ public class ForceTest : MonoBehaviour
 	// Update is called once per frame
 	private void Update ()
 	{
-		rb.AddForce (base.transform.right * 100f);
-		base.transform.Rotate (new Vector3 (0f, RotateValue * Time.deltaTime, 0f));
+		rb.AddForce (transform.right * 100f);
+		transform.Rotate (new Vector3 (0f, RotateValue * Time.deltaTime, 0f));
 	}
 }

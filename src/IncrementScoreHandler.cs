@@ -7,6 +7,6 @@ public class IncrementScoreHandler : MonoBehaviour
 	/// </summary>
 	private void HideIncScore ()
 	{
-		base.gameObject.SetActive (value: false);
+		gameObject.SetActive (false);
 	}
 }

@@ -26,8 +26,7 @@ public class GuestController : MonoBehaviour
 		if (PlayerPrefs.GetString ("UserName") == "GUEST") {
 			NameField.SetActive (true);
 		} else {
-			string Name = PlayerPrefs.GetString ("UserName");								
-			HelloNameText.text = Name;
+			HelloNameText.text = PlayerPrefs.GetString ("UserName");
 		}
 	}
 

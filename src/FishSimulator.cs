@@ -127,9 +127,9 @@ public class FishSimulator : MonoBehaviour
 	/// Prey is parented to the mouth joint and shrunk to 80% of its scale, then destroyed two
 	/// seconds later by DoneAttack.
 	/// </summary>
-	public void EatPreyFinally (GameObject P)
+	public void EatPreyFinally (GameObject prey)
 	{
-		gameObject.SendMessage ("DeathCall", P);
+		gameObject.SendMessage ("DeathCall", prey);
 		Debug.Log ("Eat prey Inside");
 		DisableManualAttack ();
 		// A pending manual-attack reset would clear the Attack flag early, cutting the eating
@@ -139,11 +139,11 @@ public class FishSimulator : MonoBehaviour
 		}
 		// Gain is capped at MaxHealth, e.g. 95 + 10 gives 100.
 		IncrementHealthBy (10f);
-		P.transform.parent = MouthJoint.transform;
-		P.transform.localEulerAngles = new Vector3 (0f, 0f, 90f);
-		P.transform.localPosition = new Vector3 (-0.0122f, 0.0143f, 0.0133f);
-		P.transform.localScale = new Vector3 (P.transform.localScale.x * 0.8f, P.transform.localScale.y * 0.8f, P.transform.localScale.z * 0.8f);
-		AttackedPrey = P;
+		prey.transform.parent = MouthJoint.transform;
+		prey.transform.localEulerAngles = new Vector3 (0f, 0f, 90f);
+		prey.transform.localPosition = new Vector3 (-0.0122f, 0.0143f, 0.0133f);
+		prey.transform.localScale = new Vector3 (prey.transform.localScale.x * 0.8f, prey.transform.localScale.y * 0.8f, prey.transform.localScale.z * 0.8f);
+		AttackedPrey = prey;
 		AnimationController.SetBool ("Attack", true);
 		Invoke ("DoneAttack", 2f);
 	}
@@ -156,11 +156,11 @@ public class FishSimulator : MonoBehaviour
 	/// Only one prey at a time: while AttackedPrey is set, further calls do nothing until
 	/// DoneAttack clears it.
 	/// </summary>
-	public void EatPrey (GameObject P)
+	public void EatPrey (GameObject prey)
 	{
 		Debug.Log ("Eat prey");
 		if (AttackedPrey == null) {
-			EatPreyFinally (P);
+			EatPreyFinally (prey);
 		}
 	}
 
